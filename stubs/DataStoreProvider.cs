@@ -4,7 +4,9 @@ using GeneXus.Data.ADO;
 using GeneXus.Data.NTier.ADO;
 using Microsoft.Data.Sqlite;
 using System;
+using System.Data;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace GeneXus.Data
 {
@@ -78,6 +80,66 @@ namespace GeneXus.Data.NTier
          {
             stmt.SetParameter( i, parms[i] );
          }
+      }
+
+   }
+
+   public class DataStoreProvider
+   {
+      private IGxContext context ;
+      private IDataStoreHelper helper ;
+      private Object[][] buffers ;
+      private Cursor[] cursors ;
+
+      public DataStoreProvider( IGxContext context, IDataStoreHelper helper, Object[][] buffers )
+      {
+         this.context = context;
+         this.helper = helper;
+         this.buffers = buffers;
+         cursors = Array.ConvertAll( helper.getCursors( ), cursor => (Cursor)cursor );
+      }
+
+      public void dynParam( int cursor, Object[] dynConstraints )
+      {
+         Object[] dynamic = helper.getDynamicStatement( cursor, context, dynConstraints );
+         cursors[cursor].statement = Regex.Replace( (string)dynamic[0], @" WITH \(NOLOCK\)| OPTION \(FAST \d+\)", "" );
+         cursors[cursor].unused = (short[])dynamic[1];
+      }
+
+      public void execute( int cursor, Object[] parms )
+      {
+         close( cursor );
+         if ( context.DataStore.State != ConnectionState.Open )
+         {
+            context.DataStore.Open( );
+         }
+         Cursor c = cursors[cursor] ;
+         c.command = context.DataStore.CreateCommand( );
+         c.command.CommandText = c.statement;
+         helper.setParameters( cursor, c, parms );
+         c.reader = c.command.ExecuteReader( );
+         readNext( cursor );
+      }
+
+      public void readNext( int cursor )
+      {
+         Cursor c = cursors[cursor] ;
+         c.status = (short)(c.reader.Read( ) ? 0 : 101);
+         if ( c.status == 0 )
+         {
+            helper.getResults( cursor, c, buffers[cursor] );
+         }
+      }
+
+      public short getStatus( int cursor )
+      {
+         return cursors[cursor].status ;
+      }
+
+      public void close( int cursor )
+      {
+         cursors[cursor].reader?.Dispose( );
+         cursors[cursor].command?.Dispose( );
       }
 
    }
