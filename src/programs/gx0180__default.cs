@@ -196,29 +196,29 @@ namespace GeneXus.Programs
       {
          if ( def == null )
          {
-            Object[] GXT_htmlControl2 = new Object[11];
-            GXT_htmlControl2[0] = new GeneXus.Data.ADO.ParDef("@AV6cHLCorLiq",GeneXus.Data.GXType.Int32,6,0);
-            GXT_htmlControl2[1] = new GeneXus.Data.ADO.ParDef("@lV7cHLTLId",GeneXus.Data.GXType.NChar,1,0);
-            GXT_htmlControl2[2] = new GeneXus.Data.ADO.ParDef("@lV8cHLDesc",GeneXus.Data.GXType.NChar,40,0);
-            GXT_htmlControl2[3] = new GeneXus.Data.ADO.ParDef("@AV9cHLFch",GeneXus.Data.GXType.Date,8,0);
-            GXT_htmlControl2[4] = new GeneXus.Data.ADO.ParDef("@AV10cHLCoti",GeneXus.Data.GXType.Decimal,13,6);
-            GXT_htmlControl2[5] = new GeneXus.Data.ADO.ParDef("@AV11cHLFchDescuento",GeneXus.Data.GXType.Date,8,0);
-            GXT_htmlControl2[6] = new GeneXus.Data.ADO.ParDef("@lV12cHLPendiente",GeneXus.Data.GXType.NChar,1,0);
-            GXT_htmlControl2[7] = new GeneXus.Data.ADO.ParDef("@GXPagingFrom2",GeneXus.Data.GXType.Int32,9,0);
-            GXT_htmlControl2[8] = new GeneXus.Data.ADO.ParDef("@GXPagingTo2",GeneXus.Data.GXType.Int32,9,0);
-            GXT_htmlControl2[9] = new GeneXus.Data.ADO.ParDef("@GXPagingFrom2",GeneXus.Data.GXType.Int32,9,0);
-            GXT_htmlControl2[10] = new GeneXus.Data.ADO.ParDef("@GXPagingTo2",GeneXus.Data.GXType.Int32,9,0);
-            Object[] GXT_htmlControl3 = new Object[7];
-            GXT_htmlControl3[0] = new GeneXus.Data.ADO.ParDef("@AV6cHLCorLiq",GeneXus.Data.GXType.Int32,6,0);
-            GXT_htmlControl3[1] = new GeneXus.Data.ADO.ParDef("@lV7cHLTLId",GeneXus.Data.GXType.NChar,1,0);
-            GXT_htmlControl3[2] = new GeneXus.Data.ADO.ParDef("@lV8cHLDesc",GeneXus.Data.GXType.NChar,40,0);
-            GXT_htmlControl3[3] = new GeneXus.Data.ADO.ParDef("@AV9cHLFch",GeneXus.Data.GXType.Date,8,0);
-            GXT_htmlControl3[4] = new GeneXus.Data.ADO.ParDef("@AV10cHLCoti",GeneXus.Data.GXType.Decimal,13,6);
-            GXT_htmlControl3[5] = new GeneXus.Data.ADO.ParDef("@AV11cHLFchDescuento",GeneXus.Data.GXType.Date,8,0);
-            GXT_htmlControl3[6] = new GeneXus.Data.ADO.ParDef("@lV12cHLPendiente",GeneXus.Data.GXType.NChar,1,0);
+            Object[] prmH00242 = new Object[11];
+            prmH00242[0] = new GeneXus.Data.ADO.ParDef("@AV6cHLCorLiq",GeneXus.Data.GXType.Int32,6,0);
+            prmH00242[1] = new GeneXus.Data.ADO.ParDef("@lV7cHLTLId",GeneXus.Data.GXType.NChar,1,0);
+            prmH00242[2] = new GeneXus.Data.ADO.ParDef("@lV8cHLDesc",GeneXus.Data.GXType.NChar,40,0);
+            prmH00242[3] = new GeneXus.Data.ADO.ParDef("@AV9cHLFch",GeneXus.Data.GXType.Date,8,0);
+            prmH00242[4] = new GeneXus.Data.ADO.ParDef("@AV10cHLCoti",GeneXus.Data.GXType.Decimal,13,6);
+            prmH00242[5] = new GeneXus.Data.ADO.ParDef("@AV11cHLFchDescuento",GeneXus.Data.GXType.Date,8,0);
+            prmH00242[6] = new GeneXus.Data.ADO.ParDef("@lV12cHLPendiente",GeneXus.Data.GXType.NChar,1,0);
+            prmH00242[7] = new GeneXus.Data.ADO.ParDef("@GXPagingFrom2",GeneXus.Data.GXType.Int32,9,0);
+            prmH00242[8] = new GeneXus.Data.ADO.ParDef("@GXPagingTo2",GeneXus.Data.GXType.Int32,9,0);
+            prmH00242[9] = new GeneXus.Data.ADO.ParDef("@GXPagingFrom2",GeneXus.Data.GXType.Int32,9,0);
+            prmH00242[10] = new GeneXus.Data.ADO.ParDef("@GXPagingTo2",GeneXus.Data.GXType.Int32,9,0);
+            Object[] prmH00243 = new Object[7];
+            prmH00243[0] = new GeneXus.Data.ADO.ParDef("@AV6cHLCorLiq",GeneXus.Data.GXType.Int32,6,0);
+            prmH00243[1] = new GeneXus.Data.ADO.ParDef("@lV7cHLTLId",GeneXus.Data.GXType.NChar,1,0);
+            prmH00243[2] = new GeneXus.Data.ADO.ParDef("@lV8cHLDesc",GeneXus.Data.GXType.NChar,40,0);
+            prmH00243[3] = new GeneXus.Data.ADO.ParDef("@AV9cHLFch",GeneXus.Data.GXType.Date,8,0);
+            prmH00243[4] = new GeneXus.Data.ADO.ParDef("@AV10cHLCoti",GeneXus.Data.GXType.Decimal,13,6);
+            prmH00243[5] = new GeneXus.Data.ADO.ParDef("@AV11cHLFchDescuento",GeneXus.Data.GXType.Date,8,0);
+            prmH00243[6] = new GeneXus.Data.ADO.ParDef("@lV12cHLPendiente",GeneXus.Data.GXType.NChar,1,0);
             def= new GeneXus.Data.NTier.ADO.CursorDef[] {
-                new GeneXus.Data.NTier.ADO.CursorDef("H00242", "scmdbuf", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,GXT_htmlControl2 , 11, GxCacheFrequency.OFF ,false,false )
-               ,new GeneXus.Data.NTier.ADO.CursorDef("H00243", "scmdbuf", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,GXT_htmlControl3 , 1, GxCacheFrequency.OFF ,false,false )
+                new GeneXus.Data.NTier.ADO.CursorDef("H00242", "scmdbuf", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmH00242 , 11, GxCacheFrequency.OFF ,false,false )
+               ,new GeneXus.Data.NTier.ADO.CursorDef("H00243", "scmdbuf", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmH00243 , 1, GxCacheFrequency.OFF ,false,false )
             };
          }
       }
